@@ -60,6 +60,7 @@ namespace SOLSATOR
 
         private void SetFilePermissionsAllowAll(string file)
         {
+            if (Environment.OSVersion.Platform == PlatformID.Unix) return; // no ACLs under Mono: nothing to set
             try
             {
                 FileSecurity fSecurity = File.GetAccessControl(file);

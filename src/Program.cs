@@ -120,6 +120,7 @@ namespace SOLSATOR
 
         private static void SetFilePermissionsAllowAll(string file)
         {
+            if (Environment.OSVersion.Platform == PlatformID.Unix) return; // no ACLs under Mono: nothing to set
             FileSecurity fs = File.GetAccessControl(file);
             SecurityIdentifier everyone = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
             fs.AddAccessRule(new FileSystemAccessRule(everyone, FileSystemRights.FullControl, AccessControlType.Allow));

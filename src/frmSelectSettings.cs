@@ -91,6 +91,7 @@ namespace SOLSATOR
     private static void SearchDirAndSubDirs(string dir, ListView listView1)
     {
       // Search the given directory and one level of subdirectories
+      if (String.IsNullOrEmpty(dir)) return; // Mono has no ProgramFiles folders
       SearchDir(dir, listView1);
       string subdir;
       foreach (string dirpath in Directory.GetDirectories(dir))

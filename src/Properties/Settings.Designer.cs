@@ -84,6 +84,9 @@ namespace SOLSATOR {
                 current_ci = default_ci;
                 current_ui_ci = default_ui_ci;
             }
+            // number formats follow the culture, in every thread
+            System.Threading.Thread.CurrentThread.CurrentCulture = current_ci;
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = current_ci;
 
             if (resmgr != null)
                 resmgr.ReleaseAllResources();

@@ -824,6 +824,7 @@ namespace SOLSATOR
                 cmbTC.Items.Add(tc.nr);
                 if (pateli) dgv.Rows.Add(tc.nr, tc.extChan, tc.name);
             }
+            dgv.Height = dgv.ColumnHeadersHeight + dgv.Rows.Count * dgv.RowTemplate.Height + SystemInformation.HorizontalScrollBarHeight + 2;
             cmbTC.SelectedIndex = tcListIndex;
             Kanal_Select(dcsel);
         }
@@ -906,6 +907,15 @@ namespace SOLSATOR
         double SamplesPerSecond()
         {
             return cDouble(cmbSPS.Text);
+        }
+
+        /// <summary>
+        /// Readings of the display channels per second: with the multiplexer, one reading a cycle
+        /// through its positions, each taking mux_average readings after the one it drops.
+        /// </summary>
+        double ReadingsPerSecond()
+        {
+            return mux_kmax > 0 ? SamplesPerSecond() / (mux_kmax * (mux_average + 1)) : SamplesPerSecond();
         }
 
         void cmdStart_Click(object sender, EventArgs e)
@@ -1227,8 +1237,8 @@ namespace SOLSATOR
             lblRec.Text = !rec ? "" : tcs.pauseRec ? "paused" : "recording";
             lblPath.Text = rec ? tcs.logFilePaths[0] : "";
             lblPath.Visible = rec;
-            lblSize.Text = rec ? "(" + new FileInfo(tcs.logFilePaths[0]).Length / 1024 + " KB)" : "";
-            if (tcs.Chargedata != null) lblCharge.Text = tcs.Chargedata.cd == ChargeData.CD.CHARGE ? "charging" : "discharging";
+            lblSize.Text = rec ? "(" + (new FileInfo(tcs.logFilePaths[0]).Length / 1024.0).ToString("0.0") + " KB)" : "";
+            lblCharge.Text = tcs.Chargedata == null ? "" : tcs.Chargedata.cd == ChargeData.CD.CHARGE ? "charging" : "discharging";
 
             for (int r = 0; r < dgv.Rows.Count; r++)
             {
@@ -1286,12 +1296,12 @@ namespace SOLSATOR
         const int DIVISIONS_Y = 8;
 
         /// <summary>
-        /// Seconds per division: txtTimebase in the unit of cmbTimebase (ms, s, min, h).
+        /// One division is txtTimebase in the unit of cmbTimebase (ms, s, min, h).
         /// </summary>
         double ReadingsPerDivision()
         {
             double[] unit = { 0.001, 1, 60, 3600 };
-            return cDouble(txtTimebase.Text) * unit[Math.Max(0, cmbTimebase.SelectedIndex)] * SamplesPerSecond();
+            return cDouble(txtTimebase.Text) * unit[Math.Max(0, cmbTimebase.SelectedIndex)] * ReadingsPerSecond();
         }
 
         /// <summary>
@@ -1324,7 +1334,7 @@ namespace SOLSATOR
             Graphics g = e.Graphics;
             int w = panel1.ClientSize.Width, h = panel1.ClientSize.Height;
             double rpd = ReadingsPerDivision();
-            double sps = SamplesPerSecond();
+            double sps = ReadingsPerSecond();
             int nStart;
             int nRight = ViewRange(out nStart);
             Font font = panel1.Font;
@@ -1335,7 +1345,7 @@ namespace SOLSATOR
                 float x = i * (w - 1) / (float)DIVISIONS_X;
                 string text = TimeText((nRight - (DIVISIONS_X - i) * rpd) / sps);
                 g.DrawLine(Pens.LightGray, x, 0, x, h);
-                g.DrawString(text, font, Brushes.Gray, Math.Min(x + 2, w - g.MeasureString(text, font).Width), h - 14);
+                if (i > 0) g.DrawString(text, font, Brushes.Gray, x - g.MeasureString(text, font).Width, h - 14);
             }
             for (int i = 0; i <= DIVISIONS_Y; i++)
             {
@@ -1364,8 +1374,8 @@ namespace SOLSATOR
             DisplayChannel sel = tcs.dc[dcsel];
             using (Brush brush = new SolidBrush(sel.color))
             {
-                g.DrawString(sel.uMax + sel.unit, font, brush, 2, 2);
-                g.DrawString(sel.uMin + sel.unit, font, brush, 2, h - 28);
+                g.DrawString(sel.uMax.ToString("G6") + sel.unit, font, brush, 2, 2);
+                g.DrawString(sel.uMin.ToString("G6") + sel.unit, font, brush, 2, h - 28);
             }
 
             // Marker der letzten Klicks, Zeit unter der Maus
@@ -1455,7 +1465,7 @@ namespace SOLSATOR
             t.set_language_runtime();
             ShowConnection();
             ShowChannels();
-            plot = true;
+            panel1.Invalidate();
         }
 
         void cmdShowFile_Click(object sender, EventArgs e)
@@ -1472,7 +1482,7 @@ namespace SOLSATOR
         void cmdScreenshot_Click(object sender, EventArgs e)
         {
             Bitmap bmp = new Bitmap(Width, Height);
-            DrawToBitmap(bmp, new Rectangle(0, 0, Width, Height));
+            using (Graphics g = Graphics.FromImage(bmp)) g.CopyFromScreen(Location, Point.Empty, Size);
             Clipboard.SetImage(bmp);
         }
 

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 // the program keeps its settings path, culture and language in statics
@@ -48,6 +50,34 @@ namespace SOLSATOR.Tests
             File.WriteAllLines(Program.settingsPath, settings);
             t.set_cultureinfo(null);
             return new frmMain();
+        }
+
+        /// <summary>
+        /// Answers the next "Save As" dialog with this path, as a user types it and clicks Save.
+        /// </summary>
+        public static void AnswerSaveDialog(string path)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Save As");
+                if (dialog == null) return;
+                timer.Dispose();
+                dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text != "").Text = path;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// One reading of the board channels 1..8, as tmrADX hands it on.
+        /// </summary>
+        public static void Reading(frmMain f, params double[] boardChannels)
+        {
+            double[] x = new double[9];
+            boardChannels.CopyTo(x, 1);
+            Call(f, "NewReading", x);
         }
     }
 }

@@ -1470,7 +1470,7 @@ namespace SOLSATOR
 
         void cmdShowFile_Click(object sender, EventArgs e)
         {
-            if (File.Exists(tcs.logFilePaths[0])) Process.Start(tcs.logFilePaths[0]);
+            if (File.Exists(tcs.logFilePaths[0])) OpenFile(tcs.logFilePaths[0]);
             else Debug.WriteLine("Show File: no log file");
         }
 
@@ -1488,7 +1488,17 @@ namespace SOLSATOR
 
         void cmdHelp_Click(object sender, EventArgs e)
         {
-            Process.Start(Path.Combine(Application.StartupPath, "help.txt"));
+            OpenFile(Path.Combine(Application.StartupPath, "help.txt"));
+        }
+
+        /// <summary>
+        /// Opens a file in the program the system has for its type. Mono cannot open a document
+        /// itself ("Access denied"), so there xdg-open does.
+        /// </summary>
+        static void OpenFile(string path)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + path + "\"");
+            else Process.Start(path);
         }
     }
 }

@@ -1125,7 +1125,6 @@ namespace SOLSATOR
                 for (int k = 0; k <= 7; k++) lblKanal[k].Text = Readout(tcs.dc[k]);
                 for (int n = 1; n <= 8; n++) ((CheckBox)IO.Controls["chkIN" + n]).Checked = adcx.GetDigitalIn(n);
                 lblKBPS.Text = adcx.Get_KBPS_Rx().ToString("0.0") + " KB/s";
-                ShowConnection();
                 ShowRecording();
                 if (plot && fs.chkPlot.Checked)
                 {

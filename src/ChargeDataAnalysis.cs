@@ -84,7 +84,7 @@ namespace SOLSATOR
         private double dt_avg = 0;
         private double dt_avg_sum = 0;
         private double dt_sett_sum = 0;
-        private double t_prev_sample = 0; // last time at which Update_time() was called (in seconds)
+        private double t_prev_sample = double.NaN; // last time at which Update_time() was called (in seconds)
         private double Q12_tot = 0;
         private double W12_tot = 0;
 
@@ -139,8 +139,8 @@ namespace SOLSATOR
             if (ch_i < 0) throw new System.Exception("Need 'Current' channel for input data! (looking for: " + string.Join(", ", i_names) + ")");
             if (ch_V12 < 0) throw new System.Exception("Need 'V12' channel for input data! (looking for: " + string.Join(", ", v12_names) + ")");
             if (ch_V1R < 0 && ch_V2R < 0) throw new System.Exception("Need 'V1R' or 'V2R' channel for input data! (looking for: " + string.Join(", ", v1R_names) + ", " + string.Join(", ", v2R_names) + ")");
-            if (ch_i > 0 && tc.dc[ch_i].unit.ToLower() != "mA".ToLower()) throw new System.Exception("Current data must have unit 'mA'" + i_names.ToString());
-            if (ch_V12 > 0 && tc.dc[ch_V12].unit.ToLower() != "V".ToLower()) throw new System.Exception("Voltage data must have unit 'V'" + i_names.ToString());
+            if (ch_i >= 0 && tc.dc[ch_i].unit.ToLower() != "mA".ToLower()) throw new System.Exception("Current data must have unit 'mA' (" + string.Join(", ", i_names) + ")");
+            if (ch_V12 >= 0 && tc.dc[ch_V12].unit.ToLower() != "V".ToLower()) throw new System.Exception("Voltage data must have unit 'V' (" + string.Join(", ", v12_names) + ")");
         }
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace SOLSATOR
             t = t_;
 
             // until there is a t_prev_sample, just set dt=0
-            if (t_prev_sample == 0)
+            if (double.IsNaN(t_prev_sample))
                 t_prev_sample = t; // (dt = t-t_0 = 0)
             dt = t - t_prev_sample;
             dt_sum += dt;

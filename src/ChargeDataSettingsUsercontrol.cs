@@ -48,8 +48,9 @@ namespace SOLSATOR
                 ret.cyclestart = "charge";
             else
                 ret.cyclestart = "discharge";
-            // A blank or unparsable rate turns into 0 in cDouble, so dt_settings becomes infinity.
-            ret.dt_settings = 1.0 / cDouble(this.txt_sps.Text);
+            // A blank or unparsable rate turns into 0 in cDouble: dt_settings then keeps its value.
+            double sps = cDouble(this.txt_sps.Text);
+            ret.dt_settings = sps > 0 ? 1.0 / sps : Settings.dt_settings;
             ret.i_min = cDouble(this.txt_i_min.Text);
             ret.diffcap_dV = cDouble(this.txt_dV.Text);
             ret.di_dt_min = cDouble(this.txt_di_dt_min.Text);

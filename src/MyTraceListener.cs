@@ -14,6 +14,7 @@ namespace SOLSATOR
         StreamWriter sw;
         public frmMain fMain;
         private string buffer;
+        private string line = ""; // what Write has written since the last WriteLine
         int totalMsgCount = 0;
         bool enabled = true;
 
@@ -79,13 +80,14 @@ namespace SOLSATOR
         // Implement the Write method.
         public override void Write(string msg)
         {
-            Output(msg);
+            line += msg;
         }
 
         // Implement the WriteLine method.
         public override void WriteLine(string msg)
         {
-            Output(msg);
+            Output(line + msg);
+            line = "";
         }
 
         // Common output method 
@@ -105,7 +107,7 @@ namespace SOLSATOR
                 }
                 catch (Exception e1)
                 {
-                    meldung = "Could not write to File 'debug.txt': " + e1.ToString();
+                    meldung += "\r\nCould not write to File 'debug.txt': " + e1.ToString();
                 }
                 totalMsgCount += 1;
                 if (totalMsgCount == 1000)

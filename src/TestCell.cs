@@ -130,7 +130,7 @@ namespace SOLSATOR
                     logFilePaths[5] = directory + "-C2R" + ext_point;
                 }
 
-                File.Create(directory).Dispose();
+                Directory.CreateDirectory(Path.GetDirectoryName(directory));
             }
 
             shouldRec = true;
@@ -149,7 +149,15 @@ namespace SOLSATOR
 
             for (int i = 0; i < logFilePaths.Length; i++)
             {
-                logFS[i] = new FileStream(logFilePaths[i], FileMode.Create, FileAccess.Write, FileShare.Read);
+                try
+                {
+                    logFS[i] = new FileStream(logFilePaths[i], FileMode.Create, FileAccess.Write, FileShare.Read);
+                }
+                catch
+                {
+                    CloseLogfiles(); // the files opened before this one
+                    throw;
+                }
                 logSW[i] = new StreamWriter(logFS[i]);
                 if (!File.Exists(logFilePaths[i]))
                 {

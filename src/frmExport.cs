@@ -139,12 +139,12 @@ namespace SOLSATOR
                r = 0;
                // The destination is the source path with "_Export" plus the current time as
                // -yy-MM-dd-HH-mm-ss inserted before the last dot, e.g. "run.csv" becomes
-               // "run_Export-yy-MM-dd-HH-mm-ss.csv". With no dot, or only a leading one, the
-               // suffix is appended. This runs on every edit of the source box and replaces any
-               // destination chosen earlier.
+               // "run_Export-yy-MM-dd-HH-mm-ss.csv". With no dot in the file name, or only a
+               // leading one in the path, the suffix is appended. This runs on every edit of the
+               // source box and replaces any destination chosen earlier.
                s = "_Export" + System.DateTime.Now.ToString("-yy-MM-dd-HH-mm-ss");
                r = (txtDest.Text).LastIndexOf(".");
-               if (r > 0)
+               if (r > 0 && r > txtDest.Text.LastIndexOfAny(new char[] { '\\', '/' }))
                {
                    txtDest.Text = txtDest.Text.Insert(r,s);
                }
@@ -251,6 +251,8 @@ namespace SOLSATOR
         }
         private void cmdApply_Click(System.Object sender, System.EventArgs e)
         {
+            System.IO.StreamReader f_in1 = null;
+            System.IO.StreamWriter f_out2 = null;
             try
             {
                 if (System.IO.File.Exists(txtSource.Text)==false)
@@ -288,6 +290,11 @@ namespace SOLSATOR
                         lblProgress.Text = "Error: Please select at least one Reduce Option!";
                         return;
                     }
+                    if (anz_col > 12)
+                    {
+                        lblProgress.Text = "Error: Too many columns!";
+                        return;
+                    }
 
                     int r, Zeile;
                     r = 0;
@@ -312,9 +319,9 @@ namespace SOLSATOR
                     // initialisieren
 
                     System.IO.FileStream fs1 = new System.IO.FileStream(txtSource.Text, System.IO.FileMode.Open);
-                    System.IO.StreamReader f_in1 = new System.IO.StreamReader(fs1);
+                    f_in1 = new System.IO.StreamReader(fs1);
                     System.IO.FileStream fs2 = new System.IO.FileStream(txtDest.Text, System.IO.FileMode.Create);
-                    System.IO.StreamWriter f_out2 = new System.IO.StreamWriter(fs2);
+                    f_out2 = new System.IO.StreamWriter(fs2);
                     
                     // copy header
                     for ( Zeile = 1; Zeile <= 8; Zeile++)
@@ -337,7 +344,7 @@ namespace SOLSATOR
                         string delta0 = this.txtDelta[r, 0].Text.Replace(',', '.');
                         // Comma and dot both work as the decimal mark, so "0,5" and "0.5" both
                         // give 0.5. Empty or non-numeric text throws FormatException after the
-                        // destination has already been created.
+                        // destination has already been created; finally closes both files.
                         Delta[r] = double.Parse(delta0.Replace(",", "."), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
                    }
                     while (f_in1.Peek() != -1)
@@ -422,11 +429,14 @@ namespace SOLSATOR
                         }
                         if (chk1ofN.Checked == true)
                         {
-                            if (top1ofN >= Convert.ToInt32(txt1ofN.Text) || f_in1.Peek() == -1)
+                            // A line that reduce-lines has just written has top1ofN 0, and a held
+                            // line written here is no longer held back.
+                            if (top1ofN > 0 && (top1ofN >= Convert.ToInt32(txt1ofN.Text) || f_in1.Peek() == -1))
                             {
                                 f_out2.WriteLine(file1Str);
                                 countDest = countDest + 1;
                                 top1ofN = 0;
+                                keepVal = true;
                             }
                         }
                         // progress
@@ -462,6 +472,8 @@ namespace SOLSATOR
             }
             finally
             {
+                if (f_in1 != null) f_in1.Dispose();
+                if (f_out2 != null) f_out2.Dispose();
                 this.cmdApply.Enabled = true;
             }
         }

@@ -53,6 +53,39 @@ namespace SOLSATOR.Tests
             string[] rows = File.ReadAllLines(export.txtDest.Text);
             Assert.Equal(header, rows.Take(7));
             Assert.Equal(new[] { "1", "2", "4", "5", "6" }, rows.Skip(7).Select(r => r.Split(';')[0]));
+
+            // 1 of 2 as well: the held 1.4 and the last line, both written already, come once
+            export.chk1ofN.Checked = true;
+            export.txt1ofN.Text = "2";
+            export.txtDest.Text = Path.Combine(dir, "reduced-1of2.txt");
+            Call(export, "cmdApply_Click", export, EventArgs.Empty);
+            Assert.Equal(new[] { "1", "2", "4", "5", "6" }, File.ReadAllLines(export.txtDest.Text).Skip(7).Select(r => r.Split(';')[0]));
+        }
+
+        [Fact]
+        public void ReduceStopsOnTooManyColumnsOrABadDeltaAndClosesItsFiles()
+        {
+            string dir = TempDir();
+            string wide = Path.Combine(dir, "wide.txt");
+            string columns = string.Concat(Enumerable.Range(1, 13).Select(c => c + ";"));
+            File.WriteAllLines(wide, new[] { "", "Bench", "Start", "", columns, columns, columns, columns });
+            frmExport export = new frmExport(wide);
+            export.Show();
+            export.optReduce.Checked = true;
+            export.txtDest.Text = Path.Combine(dir, "wide-reduced.txt");
+            Call(export, "cmdApply_Click", export, EventArgs.Empty);
+            Assert.Equal("Error: Too many columns!", export.lblProgress.Text);
+            Assert.False(File.Exists(export.txtDest.Text));
+
+            string source = Path.Combine(dir, "log.txt");
+            File.WriteAllLines(source, new[] { "", "Bench", "Start", "", "          1;", "   Channel1;", "          V;", "1.0;", "2.0;" });
+            export.txtSource.Text = source;
+            Get<TextBox[,]>(export, "txtDelta")[1, 0].Text = "x";
+            export.txtDest.Text = Path.Combine(dir, "reduced.txt");
+            Call(export, "cmdApply_Click", export, EventArgs.Empty);
+            Assert.StartsWith("Error: ", export.lblProgress.Text);
+            Assert.Equal(8, File.ReadAllLines(export.txtDest.Text).Length);
+            new FileStream(source, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
     }
 }

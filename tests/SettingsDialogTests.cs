@@ -56,5 +56,14 @@ namespace SOLSATOR.Tests
             Assert.False(fs.chkSampleNr.Checked);
             Assert.Equal(4, fs.cmbRange.SelectedIndex);
         }
+
+        [Fact]
+        public void ABlankSampleRateInTheBatterySettingsKeepsDt()
+        {
+            frmMain f = MainWindow(TempDir(), "program_mode: el_cell", "bat_i_min: 0.02");
+            RunSettingsDialog(f, fs => Get<TextBox>(fs.ucChargeData, "txt_sps").Text = "", true);
+            ChargeDataSettings battery = Get<ChargeDataSettings>(f, "ChargeDataDefaultSettings");
+            Assert.Equal(new[] { 1.0 / (double)Call(f, "SamplesPerSecond"), 0.02 }, new[] { battery.dt_settings, battery.i_min });
+        }
     }
 }

@@ -57,5 +57,22 @@ namespace SOLSATOR.Tests
             Assert.Equal(8, cycles.Length);
             Assert.Equal("1", cycles[7].Split('\t')[0].Trim());
         }
+
+        [Fact]
+        public void ChargeDataRefusesACurrentNotInMAOrAV12NotInVOnAnyChannel()
+        {
+            Testcell tc = new Testcell(0);
+            tc.dc[0].name = "Current";
+            tc.dc[0].unit = "A";
+            tc.dc[1].name = "V12";
+            tc.dc[2].name = "V1R";
+            Assert.Throws<Exception>(() => new ChargeData(tc));
+
+            tc.dc[0].name = "V12";
+            tc.dc[0].unit = "mV";
+            tc.dc[1].name = "Current";
+            tc.dc[1].unit = "mA";
+            Assert.Throws<Exception>(() => new ChargeData(tc));
+        }
     }
 }

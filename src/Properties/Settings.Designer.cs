@@ -97,10 +97,10 @@ namespace SOLSATOR {
         
         public static string tr(string name)
         {
-            string str = "";
+            string str = null;
             try
             {
-                str = resmgr.GetString(name, current_ci);
+                str = resmgr.GetString(name, current_ui_ci);
             }
             catch (System.Exception ex)
             {
@@ -132,7 +132,7 @@ namespace SOLSATOR {
             foreach (System.Windows.Forms.Control c in ctrls)
             {
 
-                if (c.GetType() == typeof(System.Windows.Forms.ToolStrip))
+                if (c.GetType() == typeof(System.Windows.Forms.ToolStrip) || c is System.Windows.Forms.MenuStrip)
                 {
                     System.Windows.Forms.ToolStrip toolbar = c as System.Windows.Forms.ToolStrip;
                     foreach (System.Windows.Forms.ToolStripItem item in toolbar.Items)

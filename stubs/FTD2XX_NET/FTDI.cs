@@ -30,6 +30,12 @@ namespace FTD2XX_NET
             public string SerialNumber;
         }
 
+        public class FT_PURGE
+        {
+            public const byte FT_PURGE_RX = 0x01;
+            public const byte FT_PURGE_TX = 0x02;
+        }
+
         const string SERIAL_NUMBER = "AD24S001";
         const string FIRMWARE_ANSWER = "<FW1.2>";
 
@@ -160,7 +166,7 @@ namespace FTD2XX_NET
         {
             lock (sync)
             {
-                toHost.Clear();
+                if ((mask & FT_PURGE.FT_PURGE_RX) != 0) toHost.Clear();
                 return OpenStatus;
             }
         }

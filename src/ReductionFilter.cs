@@ -167,16 +167,6 @@ namespace SOLSATOR
         {
             Boolean ret = false;
 
-            n = n;
-
-            a.n = a.n;
-            b.n = b.n;
-            c.n = c.n;
-
-            a.val[ch] += 0;
-            b.val[ch] += 0;
-            c.val[ch] += 0;
-
             // A new anchor restarts the sum with a and b, so size is at least 2 and never divides
             // by zero.
             if (a_is_new)
@@ -187,7 +177,7 @@ namespace SOLSATOR
             area_ac_truecurve[ch] += c.val[ch];
             area_ac_truecurve_ncount[ch]++;
 
-            long size = (long)area_ac_truecurve_ncount[ch]-1;
+            long size = area_ac_truecurve_ncount[ch]-1;
 
             //area of ideal old segment (pure increase or decrease)
             Double adif = (c.val[ch] - a.val[ch]);

@@ -155,7 +155,7 @@ namespace SOLSATOR
                KopfLesen();
 
             }
-            catch (System.IO.IOException ex)
+            catch (System.IO.IOException)
             {
 
                   lblProgress.Text = "Can not open the file. Please stop recording first.";
@@ -198,7 +198,7 @@ namespace SOLSATOR
                 f_in1.Close();
                 sep = Convert.ToChar(file1[5].Substring(file1[5].Length - 1));
                 long fileBytes = new System.IO.FileInfo(txtSource.Text).Length;
-                lblProgress.Text = file1[2] + "\n" + (string)fileBytes.ToString() + " Bytes.";
+                lblProgress.Text = file1[2] + "\n" + fileBytes.ToString() + " Bytes.";
                 string[] words;
                 words = file1[5].Split (sep);                
                 string[] words2;
@@ -341,7 +341,7 @@ namespace SOLSATOR
                         // Starting from Double.MaxValue makes the first line whose values parse
                         // pass the threshold test.
                         LS[r] = Double.MaxValue;
-                        string delta0 = this.txtDelta[r, 0].Text.Replace(',', '.');
+                        string delta0 = this.txtDelta[r, 0].Text;
                         // Comma and dot both work as the decimal mark, so "0,5" and "0.5" both
                         // give 0.5. Empty or non-numeric text throws FormatException after the
                         // destination has already been created; finally closes both files.
@@ -462,7 +462,7 @@ namespace SOLSATOR
 
                 }
             }
-            catch (System.IO.IOException ex)
+            catch (System.IO.IOException)
             {
                 lblProgress.Text = "Can not open the file. Please stop recording first.";
             }

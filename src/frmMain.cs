@@ -127,7 +127,7 @@ namespace SOLSATOR
             cmbSPS.SelectedIndex = 3;
             for (int n = 1; n <= 8; n++)
             {
-                if (n != 4) ((CheckBox)panel2.Controls["chkOUT" + n]).CheckedChanged += chkOUT4_CheckedChanged;
+                if (n != 4) ((CheckBox)panel2.Controls["chkOUT" + n]).CheckedChanged += chkOUT_CheckedChanged;
             }
 
             dgv.CellValueChanged += dgv_CellValueChanged;
@@ -414,12 +414,7 @@ namespace SOLSATOR
             // "1,5" and "1.5" both read as 1.5. Text with thousands separators such as "1,000.5"
             // fails to parse.
             s = s.Replace(",", ".");
-            bool success = double.TryParse(s, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out result);
-
-            if (success)
-                return true;
-            
-            return false;
+            return double.TryParse(s, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out result);
         }
 
         /// <summary>
@@ -431,9 +426,7 @@ namespace SOLSATOR
             double result;
 
             s = s.Replace(",", ".");
-            bool success = double.TryParse(s, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out result);
-
-            if (success)
+            if (double.TryParse(s, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out result))
                 return result;
             else
                 return 0;
@@ -534,14 +527,14 @@ namespace SOLSATOR
 
             s_so.WriteLine("");
             // fullydifferential is read with indices 1..8, so index 0 is not saved.
-            s_so.WriteLine("FullyDiff1: " + fs.fullydifferential[0+1]);
-            s_so.WriteLine("FullyDiff2: " + fs.fullydifferential[1+1]);
-            s_so.WriteLine("FullyDiff3: " + fs.fullydifferential[2+1]);
-            s_so.WriteLine("FullyDiff4: " + fs.fullydifferential[3+1]);
-            s_so.WriteLine("FullyDiff5: " + fs.fullydifferential[4+1]);
-            s_so.WriteLine("FullyDiff6: " + fs.fullydifferential[5+1]);
-            s_so.WriteLine("FullyDiff7: " + fs.fullydifferential[6+1]);
-            s_so.WriteLine("FullyDiff8: " + fs.fullydifferential[7+1]);
+            s_so.WriteLine("FullyDiff1: " + fs.fullydifferential[1]);
+            s_so.WriteLine("FullyDiff2: " + fs.fullydifferential[2]);
+            s_so.WriteLine("FullyDiff3: " + fs.fullydifferential[3]);
+            s_so.WriteLine("FullyDiff4: " + fs.fullydifferential[4]);
+            s_so.WriteLine("FullyDiff5: " + fs.fullydifferential[5]);
+            s_so.WriteLine("FullyDiff6: " + fs.fullydifferential[6]);
+            s_so.WriteLine("FullyDiff7: " + fs.fullydifferential[7]);
+            s_so.WriteLine("FullyDiff8: " + fs.fullydifferential[8]);
 
             s_so.WriteLine("");
             // In the per-channel blocks the first bracket is the channel number and the second the
@@ -985,7 +978,7 @@ namespace SOLSATOR
             adcx.SetSamplesPerSecond(SamplesPerSecond());
         }
 
-        void chkOUT4_CheckedChanged(object sender, EventArgs e)
+        void chkOUT_CheckedChanged(object sender, EventArgs e)
         {
             for (int n = 1; n <= 8; n++) adcx.dig_outputs[n] = ((CheckBox)panel2.Controls["chkOUT" + n]).Checked;
             adcx.SetDigitalOut();

@@ -410,7 +410,7 @@ namespace SOLSATOR
             this.chkOUT4.TabIndex = 22;
             this.chkOUT4.Text = "Output 4";
             this.chkOUT4.UseVisualStyleBackColor = true;
-            this.chkOUT4.CheckedChanged += new System.EventHandler(this.chkOUT4_CheckedChanged);
+            this.chkOUT4.CheckedChanged += new System.EventHandler(this.chkOUT_CheckedChanged);
             // 
             // chkOUT3
             // 

@@ -389,7 +389,7 @@ namespace SOLSATOR
                 int index = 0;
                 foreach (DisplayChannel c in this.dc)
                 {
-                    if (!(!c.active || c.hidden)) row += string.Format("{0,11:#0.000000}", c.rowBuffer) + delimiter;
+                    if (c.active && !c.hidden) row += string.Format("{0,11:#0.000000}", c.rowBuffer) + delimiter;
                 }
 
                 if (print_charge_data)

@@ -93,10 +93,8 @@ namespace SOLSATOR
       // Search the given directory and one level of subdirectories
       if (String.IsNullOrEmpty(dir)) return; // Mono has no ProgramFiles folders
       SearchDir(dir, listView1);
-      string subdir;
-      foreach (string dirpath in Directory.GetDirectories(dir))
+      foreach (string subdir in Directory.GetDirectories(dir))
       {
-        subdir = dirpath;
         // The match is on the full path, so when dir itself contains one of these names, every
         // subfolder is searched.
         if (subdir.ToLowerInvariant().Contains("adx") ||
@@ -193,7 +191,7 @@ namespace SOLSATOR
         okButton.PerformClick();
     }
 
-    private void button1_Click(object sender, EventArgs e)
+    private void okButton_Click(object sender, EventArgs e)
     {
       if (listView1.SelectedItems.Count > 0)
       {
@@ -230,7 +228,7 @@ namespace SOLSATOR
       this.listView1 = new System.Windows.Forms.ListView();
       this.SuspendLayout();
       // 
-      // button1
+      // okButton
       // 
       this.okButton.Location = new System.Drawing.Point(100, 187);
       this.okButton.Name = "okButton";
@@ -238,7 +236,7 @@ namespace SOLSATOR
       this.okButton.TabIndex = 0;
       this.okButton.Text = "button1";
       this.okButton.UseVisualStyleBackColor = true;
-      this.okButton.Click += new System.EventHandler(this.button1_Click);
+      this.okButton.Click += new System.EventHandler(this.okButton_Click);
       // 
       // listView1
       // 

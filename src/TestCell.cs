@@ -314,10 +314,10 @@ namespace SOLSATOR
                     }
                     else if (i >= 3 && i <= 5)
                     {
-                        string bb = "";
-                        if (i == 3) bb = "12";
-                        else if (i == 4) bb = "1R";
-                        else if (i == 5) bb = "2R";
+                        string pair = "";
+                        if (i == 3) pair = "12";
+                        else if (i == 4) pair = "1R";
+                        else if (i == 5) pair = "2R";
 
                         precol_1 += string.Format("{0,11}", "") + delimiter;
                         precol_2 += string.Format("{0,11}", "cycle") + delimiter;
@@ -332,19 +332,19 @@ namespace SOLSATOR
                         precol_3 += string.Format("{0,11}", "s") + delimiter;
 
                         precol_1 += string.Format("{0,11}", "") + delimiter;
-                        precol_2 += string.Format("{0,11}", "U" + bb) + delimiter;
+                        precol_2 += string.Format("{0,11}", "U" + pair) + delimiter;
                         precol_3 += string.Format("{0,11}", "V") + delimiter;
 
                         precol_1 += string.Format("{0,11}", "") + delimiter;
-                        precol_2 += string.Format("{0,11}", "delta U" + bb) + delimiter;
+                        precol_2 += string.Format("{0,11}", "delta U" + pair) + delimiter;
                         precol_3 += string.Format("{0,11}", "V") + delimiter;
 
                         precol_1 += string.Format("{0,11}", "") + delimiter;
-                        precol_2 += string.Format("{0,11}", "delta Q" + bb) + delimiter;
+                        precol_2 += string.Format("{0,11}", "delta Q" + pair) + delimiter;
                         precol_3 += string.Format("{0,11}", "mAh") + delimiter;
 
                         precol_1 += string.Format("{0,11}", "") + delimiter;
-                        precol_2 += string.Format("{0,11}", "C" + bb + "=|dQ|/dU") + delimiter;
+                        precol_2 += string.Format("{0,11}", "C" + pair + "=|dQ|/dU") + delimiter;
                         precol_3 += string.Format("{0,11}", "mAh/V") + delimiter;
                     }
 
@@ -422,20 +422,20 @@ namespace SOLSATOR
                 {
                     index = 2;
 
-                    string extraDetails_TimeData = Chargedata.CycleData();
-                    if (extraDetails_TimeData != null) logSW[index].WriteLine(extraDetails_TimeData);
+                    string extraDetails_Cycles = Chargedata.CycleData();
+                    if (extraDetails_Cycles != null) logSW[index].WriteLine(extraDetails_Cycles);
 
                     index = 3;
-                    string extraDetails_Zyklen = Chargedata.C12_Data();
-                    if (extraDetails_Zyklen != null) logSW[index].WriteLine(extraDetails_Zyklen);
+                    string extraDetails_Capacity = Chargedata.C12_Data();
+                    if (extraDetails_Capacity != null) logSW[index].WriteLine(extraDetails_Capacity);
 
                     index = 4;
-                    extraDetails_Zyklen = Chargedata.C1R_Data();
-                    if (extraDetails_Zyklen != null) logSW[index].WriteLine(extraDetails_Zyklen);
+                    extraDetails_Capacity = Chargedata.C1R_Data();
+                    if (extraDetails_Capacity != null) logSW[index].WriteLine(extraDetails_Capacity);
 
                     index = 5;
-                    extraDetails_Zyklen = Chargedata.C2R_Data();
-                    if (extraDetails_Zyklen != null) logSW[index].WriteLine(extraDetails_Zyklen);
+                    extraDetails_Capacity = Chargedata.C2R_Data();
+                    if (extraDetails_Capacity != null) logSW[index].WriteLine(extraDetails_Capacity);
                 }
 
                 if (Math.Abs(tickCount - tickCountLastFlush) > 1000)           // 1s
